@@ -1,0 +1,1 @@
+update fennotra.conexao set codProdutoBD = codProdutoBD where 1 = 0
