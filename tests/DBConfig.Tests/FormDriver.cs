@@ -89,19 +89,31 @@ namespace DBConfig.Tests
             return shown;
         }
 
+        /// <summary>Fills the connection fields, generates the connection string and tests it.</summary>
+        public List<string> TestConnection(string servidor, string servico, string login, string senha)
+        {
+            Fill(servidor, servico, login, senha);
+            return Click("btnConexao");
+        }
+
         /// <summary>Fills the connection fields, generates the connection string and installs.</summary>
         public List<string> Install(string servidor, string servico, string login, string senha, bool novaInstancia = false)
+        {
+            Fill(servidor, servico, login, senha);
+            Get<RadioButton>(novaInstancia ? "rdbInstancia" : "rdbFennotra").Checked = true;
+            // The log is named to the second, and a log left open by an earlier install in the
+            // same second could not be written again.
+            Thread.Sleep(1000 - DateTime.Now.Millisecond);
+            return Click("btnGerarBD");
+        }
+
+        private void Fill(string servidor, string servico, string login, string senha)
         {
             this["txtServidor"] = servidor;
             this["txtServico"] = servico;
             this["txtLogin"] = login;
             this["txtSenha"] = senha;
-            Get<RadioButton>(novaInstancia ? "rdbInstancia" : "rdbFennotra").Checked = true;
             Click("btnGerarString");
-            // The log is named to the second, and a log left open by an earlier install in the
-            // same second could not be written again.
-            Thread.Sleep(1000 - DateTime.Now.Millisecond);
-            return Click("btnGerarBD");
         }
 
         /// <summary>Where the install writes its log and fennotra.ini.</summary>

@@ -28,12 +28,8 @@ namespace DBConfig.Tests
             FormDriver.Run("1", form =>
             {
                 form.Produto = 2;
-                form["txtServidor"] = "localhost";
-                form.Click("btnGerarString");
-                form["txtSenha"] = Senha;
-                Assert.Equal(new[] { "Operação concluída com êxito! " }, form.Click("btnConexao"));
-                form["txtSenha"] = "errada";
-                Assert.Contains("Access denied for user 'root'", Assert.Single(form.Click("btnConexao")));
+                Assert.Equal(new[] { "Operação concluída com êxito! " }, form.TestConnection("localhost", "", "root", Senha));
+                Assert.Contains("Access denied for user 'root'", Assert.Single(form.TestConnection("localhost", "", "root", "errada")));
             });
         }
 

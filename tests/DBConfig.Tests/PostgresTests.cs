@@ -29,14 +29,8 @@ namespace DBConfig.Tests
             FormDriver.Run("1", form =>
             {
                 form.Produto = 3;
-                form["txtServidor"] = "localhost";
-                form["txtServico"] = "postgres";
-                form.Click("btnGerarString");
-                form["txtLogin"] = "postgres";
-                form["txtSenha"] = Senha;
-                Assert.Equal(new[] { "Operação concluída com êxito! " }, form.Click("btnConexao"));
-                form["txtSenha"] = "errada";
-                Assert.Contains("password authentication failed", Assert.Single(form.Click("btnConexao")));
+                Assert.Equal(new[] { "Operação concluída com êxito! " }, form.TestConnection("localhost", "postgres", "postgres", Senha));
+                Assert.Contains("password authentication failed", Assert.Single(form.TestConnection("localhost", "postgres", "postgres", "errada")));
             });
         }
 

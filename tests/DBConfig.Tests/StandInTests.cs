@@ -36,13 +36,8 @@ namespace DBConfig.Tests
         {
             FormDriver.Run("1", form =>
             {
-                form["txtServidor"] = "localhost";
-                form.Click("btnGerarString");
-                form["txtLogin"] = Admin;
-                form["txtSenha"] = Senha;
-                Assert.Equal(new[] { "Operação concluída com êxito! " }, form.Click("btnConexao"));
-                form["txtSenha"] = "errada";
-                Assert.Contains("Login failed for user '" + Admin + "'.", Assert.Single(form.Click("btnConexao")));
+                Assert.Equal(new[] { "Operação concluída com êxito! " }, form.TestConnection("localhost", "fennotra_db", Admin, Senha));
+                Assert.Contains("Login failed for user '" + Admin + "'.", Assert.Single(form.TestConnection("localhost", "fennotra_db", Admin, "errada")));
             });
         }
 
@@ -83,13 +78,8 @@ namespace DBConfig.Tests
             FormDriver.Run("1", form =>
             {
                 form.Produto = 1;
-                form["txtServidor"] = "localhost";
-                form.Click("btnGerarString");
-                form["txtLogin"] = Admin;
-                form["txtSenha"] = Senha;
-                Assert.Equal(new[] { "Operação concluída com êxito! " }, form.Click("btnConexao"));
-                form["txtSenha"] = "errada";
-                Assert.Equal(new[] { "ORA-01017: invalid username/password; logon denied" }, form.Click("btnConexao"));
+                Assert.Equal(new[] { "Operação concluída com êxito! " }, form.TestConnection("localhost", "ORCL", Admin, Senha));
+                Assert.Equal(new[] { "ORA-01017: invalid username/password; logon denied" }, form.TestConnection("localhost", "ORCL", Admin, "errada"));
             });
         }
 
