@@ -1,4 +1,3 @@
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -79,17 +78,16 @@ namespace DBConfig.Tests
         }
 
         [Fact]
-        public void ManualAndLicenceNameTheirPdfInTheWorkingDirectory()
+        public void ManualAndLicenceFindTheirPdfInTheWorkingDirectory()
         {
-            // Under Mono, Process.Start of a document ends in the code's own catch, with a message.
+            // Under Mono, Process.Start of a document ends in the code's own catch: "Access denied"
+            // when the file is there, "Cannot find the specified file" when it is not.
             foreach (string tag in new[] { "1", "3" })
                 FormDriver.Run(tag, form =>
                 {
-                    Assert.Single(form.Click("btnManual"));
-                    Assert.Single(form.Click("btnEULA"));
+                    Assert.Equal(new[] { "Access denied" }, form.Click("btnManual"));
+                    Assert.Equal(new[] { "Access denied" }, form.Click("btnEULA"));
                 });
-            foreach (string pdf in new[] { "Fennotra Instman-PT.pdf", "Fennotra Instman-EN.pdf", "EULA-PT.pdf", "EULA-EN.pdf" })
-                Assert.True(File.Exists(Path.Combine(Directory.GetCurrentDirectory(), pdf)), pdf);
         }
     }
 }
