@@ -44,6 +44,17 @@ def journal(kind, user, text, values=()):
             out.write("%s> %s\n" % (user, text.strip()) + "".join("    %s\n" % v for v in values))
 
 
+def receive(sock, count):
+    """Reads exactly count bytes; EOFError when the client closed the connection."""
+    data = b""
+    while len(data) < count:
+        chunk = sock.recv(count - len(data))
+        if not chunk:
+            raise EOFError
+        data += chunk
+    return data
+
+
 # ---- SQL Server: TDS --------------------------------------------------------------------------
 
 def ucs2(text):
@@ -66,22 +77,11 @@ class TdsHandler(socketserver.BaseRequestHandler):
     def read_message(self):
         kind, payload, last = None, b"", False
         while not last:
-            header = self.read(8)
-            if not header:
-                return None, None
+            header = receive(self.request, 8)
             kind, status, length = header[0], header[1], struct.unpack(">H", header[2:4])[0]
-            payload += self.read(length - 8)
+            payload += receive(self.request, length - 8)
             last = status & 0x01
         return kind, payload
-
-    def read(self, count):
-        data = b""
-        while len(data) < count:
-            chunk = self.request.recv(count - len(data))
-            if not chunk:
-                return b""
-            data += chunk
-        return data
 
     def send(self, payload):
         for start in range(0, max(len(payload), 1), 4088):
@@ -90,11 +90,15 @@ class TdsHandler(socketserver.BaseRequestHandler):
             self.request.sendall(struct.pack(">BBHHBB", 0x04, status, len(part) + 8, 51, 1, 0) + part)
 
     def handle(self):
+        try:
+            self.serve()
+        except EOFError:
+            pass
+
+    def serve(self):
         user = None
         while True:
             kind, payload = self.read_message()
-            if kind is None:
-                return
             if kind == 0x12:  # PRELOGIN: VERSION, ENCRYPTION (not supported), INSTOPT, MARS
                 options = [(0x00, bytes([15, 0, 0x07, 0xD0, 0, 0])), (0x01, b"\x02"), (0x02, b"\x00"), (0x04, b"\x00")]
                 offset, head, data = 5 * len(options) + 1, b"", b""
@@ -173,15 +177,6 @@ class TdsHandler(socketserver.BaseRequestHandler):
 # ---- Oracle: the client stand-in's own protocol ----------------------------------------------
 
 class OracleHandler(socketserver.BaseRequestHandler):
-    def read(self, count):
-        data = b""
-        while len(data) < count:
-            chunk = self.request.recv(count - len(data))
-            if not chunk:
-                raise EOFError
-            data += chunk
-        return data
-
     def reply(self, *fields):
         message = struct.pack(">I", len(fields))
         for field in fields:
@@ -193,8 +188,9 @@ class OracleHandler(socketserver.BaseRequestHandler):
         user = None
         try:
             while True:
-                count = struct.unpack(">I", self.read(4))[0]
-                fields = [self.read(struct.unpack(">I", self.read(4))[0]).decode("utf-8") for _ in range(count)]
+                count = struct.unpack(">I", receive(self.request, 4))[0]
+                fields = [receive(self.request, struct.unpack(">I", receive(self.request, 4))[0]).decode("utf-8")
+                          for _ in range(count)]
                 if fields[0] == "LOGIN":
                     if not login_ok("oracle", fields[1], fields[2]):
                         self.reply("ERR", "ORA-01017: invalid username/password; logon denied")
