@@ -400,9 +400,9 @@ namespace DBConfig
             this.txtSenhaFennotra.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.txtSenhaFennotra.Location = new System.Drawing.Point(537, 159);
             this.txtSenhaFennotra.Name = "txtSenhaFennotra";
+            this.txtSenhaFennotra.PasswordChar = '*';
             this.txtSenhaFennotra.Size = new System.Drawing.Size(172, 23);
             this.txtSenhaFennotra.TabIndex = 25;
-            this.txtSenhaFennotra.Text = "fennotra";
             // 
             // labServico
             // 

@@ -131,8 +131,8 @@ namespace DBConfig
             // Otherwise the ini lands at the drive root.
             pastaSaida = pasta;
 
-            // The writer stays open in the field for the whole install. Only the catch blocks
-            // close it.
+            // The writer stays open in the field for the whole install. btnGerarBD_Click closes
+            // it when the install ends.
             writer = new StreamWriter(pastaSaida + @"\" + logName, false, System.Text.Encoding.UTF8);
 
             return logName;
@@ -176,6 +176,7 @@ namespace DBConfig
                 }
                 codigo += linha + "\n";
             }
+            bdEntrada.Close();
 
             // Every ';' ends a statement, including one inside a literal or a procedure body. Only
             // lines that are exactly empty are dropped, and lines are rejoined with "\n". The text
@@ -224,6 +225,13 @@ namespace DBConfig
                 return;
             }
 
+            if (txtSenhaFennotra.Text.Trim() == "")
+            {
+                if (Tag.ToString() == "1") mensagem("Defina a senha FENNOTRA!");
+                else mensagem("Define FENNOTRA password!");
+                return;
+            }
+
             lstLog.Items.Clear();
             switch (cboProduto.SelectedIndex)
             {
@@ -242,6 +250,14 @@ namespace DBConfig
                 case 3: // Postgre
                     instalaBDPg();
                     break;
+            }
+
+            // Closes the log of an install that ended without an error; the catch blocks close
+            // their own.
+            if (writer != null)
+            {
+                writer.Close();
+                writer = null;
             }
         }
 
@@ -913,7 +929,7 @@ namespace DBConfig
                         connPadraoPg.Close();
                         break;
                 }
-                // The success text also goes to lstLog, and to the log file if one is still open.
+                // The success text also goes to lstLog.
                 if (Tag.ToString() == "1") mensagem(geraLog("Operação concluída com êxito! "));
                 else mensagem(geraLog("Operation success! "));
             }

@@ -96,14 +96,15 @@ namespace DBConfig.Tests
             return Click("btnConexao");
         }
 
-        /// <summary>Fills the connection fields, generates the connection string and installs.</summary>
+        /// <summary>
+        /// Fills the connection fields and the application password "fennotra", generates the
+        /// connection string and installs.
+        /// </summary>
         public List<string> Install(string servidor, string servico, string login, string senha, bool novaInstancia = false)
         {
             Fill(servidor, servico, login, senha);
+            this["txtSenhaFennotra"] = "fennotra";
             Get<RadioButton>(novaInstancia ? "rdbInstancia" : "rdbFennotra").Checked = true;
-            // The log is named to the second, and a log left open by an earlier install in the
-            // same second could not be written again.
-            Thread.Sleep(1000 - DateTime.Now.Millisecond);
             return Click("btnGerarBD");
         }
 
@@ -120,15 +121,10 @@ namespace DBConfig.Tests
         public static readonly string Pasta = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "FENNOTRA IS");
         public static readonly string Ini = Path.Combine(Pasta, "fennotra.ini");
 
-        /// <summary>The newest install log; the form keeps it open after a successful install.</summary>
+        /// <summary>The newest install log.</summary>
         public string Log
         {
-            get
-            {
-                string newest = Directory.GetFiles(Pasta, "InstallBD-*.log").Max();
-                using (StreamReader reader = new StreamReader(new FileStream(newest, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                    return reader.ReadToEnd();
-            }
+            get { return File.ReadAllText(Directory.GetFiles(Pasta, "InstallBD-*.log").Max()); }
         }
 
         /// <summary>Runs each statement on the connection and returns the last one's first value.</summary>

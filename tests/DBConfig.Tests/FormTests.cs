@@ -78,6 +78,20 @@ namespace DBConfig.Tests
         }
 
         [Fact]
+        public void InstallAsksForTheApplicationPasswordAndHidesIt()
+        {
+            FormDriver.Run("1", form =>
+            {
+                Assert.Equal("", form["txtSenhaFennotra"]);
+                Assert.Equal('*', form.Get<TextBox>("txtSenhaFennotra").PasswordChar);
+                form["txtSenhaFennotra"] = " ";
+                Assert.Equal(new[] { "Defina a senha FENNOTRA!" }, form.Click("btnGerarBD"));
+                Assert.Empty(form.Get<ListBox>("lstLog").Items);
+                Assert.Equal("", form.Form.pastaSaida);
+            });
+        }
+
+        [Fact]
         public void ManualAndLicenceFindTheirPdfInTheWorkingDirectory()
         {
             // Under Mono, Process.Start of a document ends in the code's own catch: "Access denied"
