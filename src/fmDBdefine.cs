@@ -182,8 +182,7 @@ namespace DBConfig
             // lines that are exactly empty are dropped, and lines are rejoined with "\n". The text
             // after the last ';' is kept too, so a file ending in ';' yields a last element
             // holding only whitespace.
-            string[] codigoDDL = codigo.Split(';');
-            return codigoDDL;
+            return codigo.Split(';');
         }
 
         /// <summary>
@@ -450,7 +449,7 @@ namespace DBConfig
                 sqlCmd.ExecuteNonQuery();
 
                 // The schema is created under dbo first because the user does not exist yet.
-                // Ownership moves to the user at 386, once the user has been created.
+                // Ownership moves to the user below, once the user has been created.
                 sqlCmd.CommandText = geraLog("CREATE SCHEMA [fennotra] AUTHORIZATION [dbo]");
                 sqlCmd.ExecuteNonQuery();
 
@@ -687,8 +686,8 @@ namespace DBConfig
                 oraCmd.Parameters.Clear();
                 // OracleCommand binds by position unless BindByName is set. The order of these two
                 // Add calls must follow the placeholders, whatever their names.
-                oraCmd.Parameters.Add(new OracleParameter("codProdutoBD", (object)(cboProduto.SelectedIndex + 1)));
-                oraCmd.Parameters.Add(new OracleParameter("txtStringConexao", (object)txtStringConexao.Text));
+                oraCmd.Parameters.Add(new OracleParameter("codProdutoBD", cboProduto.SelectedIndex + 1));
+                oraCmd.Parameters.Add(new OracleParameter("txtStringConexao", txtStringConexao.Text));
                 oraCmd.ExecuteNonQuery();
 
                 connPadraoOra.Close();
